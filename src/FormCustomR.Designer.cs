@@ -74,7 +74,6 @@ namespace BridgeToolBox
             // 
             // buttonCustomR_Ok
             // 
-            this.buttonCustomR_Ok.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonCustomR_Ok.Location = new System.Drawing.Point(387, 208);
             this.buttonCustomR_Ok.Name = "buttonCustomR_Ok";
             this.buttonCustomR_Ok.Size = new System.Drawing.Size(181, 47);

@@ -102,9 +102,13 @@ namespace BridgeToolBox
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             // Editing a cell can change a fill value, so the order and numbering are rebuilt after
-            // every edit.
-            SortDutConfig(this.dOTINFOBindingSource);
-            dOTINFOBindingSource.ResetCurrentItem();
+            // every edit, once the grid has finished ending it: rebuilt inside the edit, the grid
+            // is left without a current cell.
+            BeginInvoke((MethodInvoker)delegate
+            {
+                SortDutConfig(this.dOTINFOBindingSource);
+                dOTINFOBindingSource.ResetCurrentItem();
+            });
         }
 
         private void dataGridView1_SelectionChanged(object sender, EventArgs e)
@@ -128,8 +132,8 @@ namespace BridgeToolBox
             DOT_INFO[] tt = new DOT_INFO[dOTINFOBindingSource.Count];
             dOTINFOBindingSource.CopyTo(tt,0);
             FormMain fm = (FormMain)this.Owner;
-            // The OK button already carries DialogResult.OK from the designer; setting Retry on a
-            // rejected table makes FormClosing cancel the close.
+            // The OK button carries no DialogResult of its own, so that a rejected table never
+            // starts closing the dialog; setting Retry on it makes FormClosing cancel the close.
             if (!fm.SetCustomRTable(tt, true))
             {
                 MessageBox.Show("Таблица задана не верно");
