@@ -41,17 +41,17 @@ static class DeviceStub
         int count = frame[4] << 8 | frame[5];
         if (function != 0x03 && function != 0x10)
         {
-            Send(new byte[] { SlaveAddress, (byte)(function | 0x80), 0x01, 0, 0 });
+            Refuse(function, 0x01);
             return;
         }
         if (count < 1 || count > (function == 0x03 ? 125 : 123))
         {
-            Send(new byte[] { SlaveAddress, (byte)(function | 0x80), 0x03, 0, 0 });
+            Refuse(function, 0x03);
             return;
         }
         if (start + count > registers.Length)
         {
-            Send(new byte[] { SlaveAddress, (byte)(function | 0x80), 0x02, 0, 0 });
+            Refuse(function, 0x02);
             return;
         }
         if (function == 0x03)
@@ -78,6 +78,11 @@ static class DeviceStub
         byte[] ack = new byte[8];
         Array.Copy(frame, ack, 6);
         Send(ack);
+    }
+
+    static void Refuse(byte function, byte code)
+    {
+        Send(new byte[] { SlaveAddress, (byte)(function | 0x80), code, 0, 0 });
     }
 
     static void Send(byte[] reply)
