@@ -78,7 +78,7 @@ namespace BridgeToolBox
         public float VolumePercent
         {
             get { return this.GetRegsFLOAT(addr_VolumePercent) * 100; }
-            set { this.SetRegsFLOAT(value, addr_VolumePercent); }
+            set { this.SetRegsFLOAT(value / 100, addr_VolumePercent); }
         }
         public String VolumePercentText
         {
@@ -188,10 +188,9 @@ namespace BridgeToolBox
         {
             DOT_INFO[] dot = (DOT_INFO[])value;
             ushort size = (ushort)dot.GetLength(0);
-            // The full array length is written as the count before it is capped. An array of 12
-            // stores 12 in the count register but writes only 10 rows. A null array throws here.
-            this.SetRegsSHORT(size, addr + 40);
+            // The count is capped at the 10 rows the table holds. A null array throws here.
             if (size > 10) size = 10;
+            this.SetRegsSHORT(size, addr + 40);
 
             for (int i = 0; i < size; i++)
             {

@@ -54,7 +54,7 @@ public class FormCustomRTests
             grid.CurrentCell = grid.Rows[0].Cells[1];
             grid.BeginEdit(false);
             grid.EditingControl.Text = "75";
-            grid.EndEdit();
+            grid.CurrentCell = grid.Rows[1].Cells[1];
             Application.DoEvents();
             Assert.Equal("1:50=20 2:75=10", Rows(grid));
 

@@ -42,7 +42,7 @@ public class MBRegisterTests
         for (int i = 0; i < rows.Length; i++) rows[i] = new DOT_INFO { L_Row = i * 10, V_Row = i * 5 };
         r.dot_param1 = rows;
 
-        Assert.Equal(12, r.N1);
+        Assert.Equal(10, r.N1);
         DOT_INFO[] back = r.GetDotParam(r.addr_dot_param1);
         Assert.Equal(10, back.Length);
         Assert.Equal(90, back[9].L_Row);
@@ -59,6 +59,8 @@ public class MBRegisterTests
         r.Reserv = 25;
         Assert.Equal(25, r.Reserv);
         Assert.Equal(0.25f, r.GetRegsFLOAT(6));
+        r.VolumePercent = 25;
+        Assert.Equal(25, r.VolumePercent);
 
         r.SetRegsFLOAT(1.0f, 8);
         r.SetRegsSHORT(0x1234, 10);
