@@ -35,7 +35,7 @@ namespace BridgeToolBox
         }
         public Boolean Is_90_R_Type
         {
-            get { return (this.R_Type == (ushort)0); }
+            get { return (this.R_Type == 0); }
             // Selecting a preset sets R_Type and copies both table rows into registers from
             // addr_log_param. Fractions go to 184..201 and values to 202..219, which ends exactly
             // at size_reg 220. Assigning false changes nothing.
@@ -43,23 +43,23 @@ namespace BridgeToolBox
         }
         public Boolean Is_350_R_Type
         {
-            get { return (this.R_Type == (ushort)1); }
+            get { return (this.R_Type == 1); }
             set { if (value) { this.R_Type = 1; for (int i = 0; i < 9; i++) { this.SetRegsFLOAT(PAR_LOG_350_TABLE[0, i], this.addr_log_param + i * 2); this.SetRegsFLOAT(PAR_LOG_350_TABLE[1, i], this.addr_log_param + (i * 2) + 18); } } }
         }
         public Boolean Is_850_R_Type
         {
-            get { return (this.R_Type == (ushort)2); }
+            get { return (this.R_Type == 2); }
             set { if (value) { this.R_Type = 2; for (int i = 0; i < 9; i++) { this.SetRegsFLOAT(PAR_LOG_800_TABLE[0, i], this.addr_log_param + i * 2); this.SetRegsFLOAT(PAR_LOG_800_TABLE[1, i], this.addr_log_param + (i * 2) + 18); } } }
         }
         public Boolean Is_Custom_R_Type
         {
-            get { return (this.R_Type == (ushort)3); }
+            get { return (this.R_Type == 3); }
             set { if (value) { this.R_Type = 3; for (int i = 0; i < 9; i++) { this.SetRegsFLOAT(PAR_LOG_CUSTOM_TABLE[0, i], this.addr_log_param + i * 2); this.SetRegsFLOAT(PAR_LOG_CUSTOM_TABLE[1, i], this.addr_log_param + (i * 2) + 18); } } }
         }
         public Boolean Fl_logometr
         {
             get { return (this.GetRegsSHORT(2) == 1); }
-            set { if (value) { this.SetRegsSHORT((ushort)1, 2); } else { this.SetRegsSHORT((ushort)0, 2); } }
+            set { if (value) { this.SetRegsSHORT(1, 2); } else { this.SetRegsSHORT(0, 2); } }
         }
         public ushort Configured
         {
@@ -101,9 +101,9 @@ namespace BridgeToolBox
         {
             // A stored count outside 1..4 is replaced with 2 in the registers while it is read, so
             // this getter can change reg.
-            get { if (this.GetRegsSHORT(10) == 1) return "1"; if (this.GetRegsSHORT(10) == 2) return "2"; if (this.GetRegsSHORT(10) == 3) return "3"; if (this.GetRegsSHORT(10) == 4) return "4"; SetRegsSHORT((ushort)2, 10); return "2"; }
+            get { if (this.GetRegsSHORT(10) == 1) return "1"; if (this.GetRegsSHORT(10) == 2) return "2"; if (this.GetRegsSHORT(10) == 3) return "3"; if (this.GetRegsSHORT(10) == 4) return "4"; SetRegsSHORT(2, 10); return "2"; }
             // Strings other than "1".."4" are ignored and leave the register as it was.
-            set { if (value == "1") this.SetRegsSHORT((ushort)1, 10); if (value == "2") this.SetRegsSHORT((ushort)2, 10); if (value == "3") this.SetRegsSHORT((ushort)3, 10); if (value == "4") this.SetRegsSHORT((ushort)4, 10); }
+            set { if (value == "1") this.SetRegsSHORT(1, 10); if (value == "2") this.SetRegsSHORT(2, 10); if (value == "3") this.SetRegsSHORT(3, 10); if (value == "4") this.SetRegsSHORT(4, 10); }
         }
         public uint addr_mem_dotparam1 = 0x3B00;
         public int addr_VolumePercent = 4;
@@ -127,12 +127,12 @@ namespace BridgeToolBox
         {
             get { return (this.GetRegsSHORT(11) == 0); }
             // Only assigning true changes the mode. False leaves register 11 unchanged.
-            set { if (value) { this.SetRegsSHORT((ushort)0, 11); } }
+            set { if (value) { this.SetRegsSHORT(0, 11); } }
         }
         public Boolean Is_Interface
         {
-            get { return (this.fl_freq == (ushort)1); }
-            set { if (value) { this.SetRegsSHORT((ushort)1, 11); } }
+            get { return (this.fl_freq == 1); }
+            set { if (value) { this.SetRegsSHORT(1, 11); } }
         }
 
         public ushort addr_SumRate = 0;
@@ -184,9 +184,8 @@ namespace BridgeToolBox
         private DOT_INFO[] l_dot_param3;
         private DOT_INFO[] l_dot_param4;
 
-        private void SetDotParam(int addr, DOT_INFO[] value)
+        private void SetDotParam(int addr, DOT_INFO[] dot)
         {
-            DOT_INFO[] dot = (DOT_INFO[])value;
             ushort size = (ushort)dot.GetLength(0);
             // The count is capped at the 10 rows the table holds. A null array throws here.
             if (size > 10) size = 10;
@@ -327,7 +326,7 @@ namespace BridgeToolBox
             set { this.number_row = value; }
         }
 
-        public float L_Row { get { return (float)this.LtableRow; } set { this.LtableRow = value; } }
-        public float V_Row { get { return (float)this.VtableRow; } set { this.VtableRow = value; } }
+        public float L_Row { get { return this.LtableRow; } set { this.LtableRow = value; } }
+        public float V_Row { get { return this.VtableRow; } set { this.VtableRow = value; } }
     }
 }
