@@ -17,13 +17,13 @@ namespace BridgeToolBox
         {
             this.components = new System.ComponentModel.Container();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
-            this.button1 = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.Label();
+            this.buttonCustomR_Test = new System.Windows.Forms.Button();
+            this.labelCustomR_V = new System.Windows.Forms.Label();
             this.buttonCustomR_Ok = new System.Windows.Forms.Button();
             this.comboBoxCustomR_V = new System.Windows.Forms.ComboBox();
             this.textBoxCustomR_R = new System.Windows.Forms.TextBox();
             this.buttonAddPointCustomR = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
+            this.labelCustomR_R = new System.Windows.Forms.Label();
             this.buttonCustomR_Cansel = new System.Windows.Forms.Button();
             this.rowNumberDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.vRowDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -52,25 +52,25 @@ namespace BridgeToolBox
             this.dataGridView1.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellEndEdit);
             this.dataGridView1.SelectionChanged += new System.EventHandler(this.dataGridView1_SelectionChanged);
             // 
-            // button1
+            // buttonCustomR_Test
             // 
-            this.button1.Enabled = false;
-            this.button1.Location = new System.Drawing.Point(387, 70);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(181, 83);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Тест";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.buttonCustomR_Test.Enabled = false;
+            this.buttonCustomR_Test.Location = new System.Drawing.Point(387, 70);
+            this.buttonCustomR_Test.Name = "buttonCustomR_Test";
+            this.buttonCustomR_Test.Size = new System.Drawing.Size(181, 83);
+            this.buttonCustomR_Test.TabIndex = 1;
+            this.buttonCustomR_Test.Text = "Тест";
+            this.buttonCustomR_Test.UseVisualStyleBackColor = true;
+            this.buttonCustomR_Test.Click += new System.EventHandler(this.buttonCustomR_Test_Click);
             // 
-            // label1
+            // labelCustomR_V
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(355, 25);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(136, 13);
-            this.label1.TabIndex = 2;
-            this.label1.Text = "Процент заполнения, % - ";
+            this.labelCustomR_V.AutoSize = true;
+            this.labelCustomR_V.Location = new System.Drawing.Point(355, 25);
+            this.labelCustomR_V.Name = "labelCustomR_V";
+            this.labelCustomR_V.Size = new System.Drawing.Size(136, 13);
+            this.labelCustomR_V.TabIndex = 2;
+            this.labelCustomR_V.Text = "Процент заполнения, % - ";
             // 
             // buttonCustomR_Ok
             // 
@@ -117,14 +117,14 @@ namespace BridgeToolBox
             this.buttonAddPointCustomR.UseVisualStyleBackColor = true;
             this.buttonAddPointCustomR.Click += new System.EventHandler(this.buttonAddPointCustomR_Click);
             // 
-            // label2
+            // labelCustomR_R
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(356, 46);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(116, 13);
-            this.label2.TabIndex = 7;
-            this.label2.Text = "Сопротивление, Ом - ";
+            this.labelCustomR_R.AutoSize = true;
+            this.labelCustomR_R.Location = new System.Drawing.Point(356, 46);
+            this.labelCustomR_R.Name = "labelCustomR_R";
+            this.labelCustomR_R.Size = new System.Drawing.Size(116, 13);
+            this.labelCustomR_R.TabIndex = 7;
+            this.labelCustomR_R.Text = "Сопротивление, Ом - ";
             // 
             // buttonCustomR_Cansel
             // 
@@ -171,13 +171,13 @@ namespace BridgeToolBox
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(652, 402);
             this.Controls.Add(this.buttonCustomR_Cansel);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.labelCustomR_R);
             this.Controls.Add(this.buttonAddPointCustomR);
             this.Controls.Add(this.textBoxCustomR_R);
             this.Controls.Add(this.comboBoxCustomR_V);
             this.Controls.Add(this.buttonCustomR_Ok);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.labelCustomR_V);
+            this.Controls.Add(this.buttonCustomR_Test);
             this.Controls.Add(this.dataGridView1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "FormCustomR";
@@ -195,13 +195,13 @@ namespace BridgeToolBox
         private System.Windows.Forms.DataGridViewTextBoxColumn rowNumberDataGridViewTextBoxColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn vRowDataGridViewTextBoxColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn lRowDataGridViewTextBoxColumn;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button buttonCustomR_Test;
+        private System.Windows.Forms.Label labelCustomR_V;
         private System.Windows.Forms.Button buttonCustomR_Ok;
         private System.Windows.Forms.ComboBox comboBoxCustomR_V;
         private System.Windows.Forms.TextBox textBoxCustomR_R;
         private System.Windows.Forms.Button buttonAddPointCustomR;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label labelCustomR_R;
         private System.Windows.Forms.Button buttonCustomR_Cansel;
     }
 }

@@ -34,7 +34,7 @@ namespace BridgeToolBox
             dOTINFOBindingSource.ResetCurrentItem();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonCustomR_Test_Click(object sender, EventArgs e)
         {
             
             FormMain fm = (FormMain)this.Owner;
@@ -116,14 +116,14 @@ namespace BridgeToolBox
             if ((dataGridView1.SelectedRows.Count > 0) && (dataGridView1.SelectedRows[0].DataBoundItem != null))
             {
                 DOT_INFO dd = (DOT_INFO)dataGridView1.SelectedRows[0].DataBoundItem;
-                label1.Text = "Процент заполнения, % - " + dd.V_Row.ToString();
-                label2.Text = "Сопротивление, Ом - " + dd.L_Row.ToString();
-                button1.Enabled = true;
+                labelCustomR_V.Text = "Процент заполнения, % - " + dd.V_Row.ToString();
+                labelCustomR_R.Text = "Сопротивление, Ом - " + dd.L_Row.ToString();
+                buttonCustomR_Test.Enabled = true;
             }
             else { 
-                label1.Text = "Процент заполнения, % - "; 
-                label2.Text = "Сопротивление, Ом - ";
-                button1.Enabled = false;
+                labelCustomR_V.Text = "Процент заполнения, % - "; 
+                labelCustomR_R.Text = "Сопротивление, Ом - ";
+                buttonCustomR_Test.Enabled = false;
             }
         }
 

@@ -59,11 +59,11 @@ public class FormCustomRTests
             Assert.Equal("1:50=20 2:75=10", Rows(grid));
 
             grid.ClearSelection();
-            Assert.False(Find<Button>(f, "button1").Enabled);
+            Assert.False(Find<Button>(f, "buttonCustomR_Test").Enabled);
             grid.Rows[1].Selected = true;
-            Assert.Equal("Процент заполнения, % - 75", Find<Label>(f, "label1").Text);
-            Assert.Equal("Сопротивление, Ом - 10", Find<Label>(f, "label2").Text);
-            Assert.True(Find<Button>(f, "button1").Enabled);
+            Assert.Equal("Процент заполнения, % - 75", Find<Label>(f, "labelCustomR_V").Text);
+            Assert.Equal("Сопротивление, Ом - 10", Find<Label>(f, "labelCustomR_R").Text);
+            Assert.True(Find<Button>(f, "buttonCustomR_Test").Enabled);
         }
     }
 }
